@@ -1,0 +1,26 @@
+using System.Windows.Forms;
+
+namespace WebApp_x32
+{
+    public partial class NewWindow : MetroFramework.Forms.MetroForm
+    {
+        /// <summary>
+        /// Shown as a modal choice: the first button returns OK and the second Cancel, and the
+        /// caller branches on that result.
+        /// </summary>
+        public NewWindow(string name, string text, string var1, string var2)
+        {
+            if (string.IsNullOrWhiteSpace(name) || string.IsNullOrWhiteSpace(text) ||
+                string.IsNullOrWhiteSpace(var1) || string.IsNullOrWhiteSpace(var2))
+            {
+                this.Close();
+            }
+            InitializeComponent();
+
+            this.Text = name;
+            ml_text.Text = text;
+            mb_ok.Text = var1;
+            mb_cancel.Text = var2;
+        }
+    }
+}
