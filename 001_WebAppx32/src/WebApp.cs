@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using WorkLibrary.FileSystem;
+using WorkLibrary.Images;
 
 namespace WebApp_x32
 {
@@ -290,12 +291,13 @@ namespace WebApp_x32
             // Browsers are cached per app name, so switching back to an app keeps its page and
             // history.
             GeckoWebBrowser browser = CheckIfBrowserContainPage(browsers, webAppName);
+            // Read for a kept browser too, so Home goes to the current app's address.
+            webAppLink = WorkLibrary.FileSystem.FileSystem.ReadTextFromFile(webAppDirectory + "\\link.txt");
             if (browser == null)
             {
                 Xpcom.Initialize("Firefox");
                 browser = new GeckoWebBrowser { Dock = DockStyle.Fill };
                 browser.Name = webAppName;
-                webAppLink = WorkLibrary.FileSystem.FileSystem.ReadTextFromFile(webAppDirectory + "\\link.txt");
                 if (string.IsNullOrEmpty(webAppLink))
                 {
                     // Returns before the browser is stored or shown, so the panel keeps its

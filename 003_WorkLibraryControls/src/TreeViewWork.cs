@@ -48,10 +48,9 @@ namespace WorkLibrary.Controls
             if (tv == null || nodeName == null) return false;
             TreeNode[] nodes = null;
 
-            // AsParallel does not keep order here, so which matching node comes first can change
-            // from call to call.
-            if(equal) nodes = tv.FlattenTree().AsParallel().Where(r => r.Name == nodeName).ToArray(); // strict equality, only
-            else nodes = tv.FlattenTree().AsParallel().Where(r => (r.Name).Contains(nodeName)).ToArray(); // strict equality, and other strings, too.
+            // AsOrdered keeps tree order, so the first matching node is the same on every call.
+            if(equal) nodes = tv.FlattenTree().AsParallel().AsOrdered().Where(r => r.Name == nodeName).ToArray(); // strict equality, only
+            else nodes = tv.FlattenTree().AsParallel().AsOrdered().Where(r => (r.Name).Contains(nodeName)).ToArray(); // strict equality, and other strings, too.
             if (nodes == null || nodes.Length == 0) return false;
             for(int i = 0;i < nodes.Length ; ++i)
             {
@@ -60,10 +59,8 @@ namespace WorkLibrary.Controls
             // True means some node matched, even if none was expanded or selected.
             return true;bool out_cycle(TreeView tv_, TreeNode node, bool expand_, bool select_)
             {
-                // A node is acted on only when something is already selected and it is not that
-                // node; with no selection nothing is expanded or selected, yet true is still
-                // returned.
-                if (tv_.SelectedNode != null && tv_.SelectedNode != node)
+                // The node already selected is passed over; any other node is acted on.
+                if (tv_.SelectedNode != node)
                 {
                     if (expand_) node.Expand();
                     if(select_) { tv.SelectedNode = node; } return true;
@@ -79,8 +76,8 @@ namespace WorkLibrary.Controls
         {
             if (tv == null || fullPath == null) return false;
             // Matches any node whose full path contains the text, so a short path can match a
-            // deeper node; which match is first is not fixed.
-            TreeNode[] nodes = tv.FlattenTree().AsParallel().Where(r => (r.FullPath).Contains(fullPath)).ToArray(); 
+            // deeper node; the first match in tree order is taken.
+            TreeNode[] nodes = tv.FlattenTree().AsParallel().AsOrdered().Where(r => (r.FullPath).Contains(fullPath)).ToArray(); 
             if (nodes == null || nodes.Length == 0) return false;
             if(expand) nodes[0].Expand();
             if(select) tv.SelectedNode = nodes[0];

@@ -27,8 +27,8 @@ namespace WorkLibrary.FileSystem
             int percent;
             int n;
 
-            // Progress is reported only when the whole-number percent changes, and before each
-            // read. For example, 524288 of 2097152 bytes gives 25.
+            // Progress is reported only when the whole-number percent changes, after each chunk,
+            // so the last report is 100. For example, 524288 of 2097152 bytes gives 25.
             using (var source = file.OpenRead())
             {
                 using (var output = destination.OpenWrite())
@@ -39,10 +39,6 @@ namespace WorkLibrary.FileSystem
                     long total = 0;
                     while (total < fileLength)
                     {
-                        if ((percent = (int)((total / floatLength) * 100)) != lastPercent)
-                        {
-                            progressCallback.Invoke(lastPercent = percent);
-                        }
                         n = source.Read(useBuffer1 ? buf1 : buf2, 0, DefaultSize);
                         
                         // At most one write is in flight. The read above always fills the other
@@ -52,6 +48,10 @@ namespace WorkLibrary.FileSystem
 
                         useBuffer1 = !useBuffer1;
                         total += n;
+                        if ((percent = (int)((total / floatLength) * 100)) != lastPercent)
+                        {
+                            progressCallback.Invoke(lastPercent = percent);
+                        }
                     }
 
                     if (copyTask != null)

@@ -31,7 +31,7 @@ namespace WorkLibrary.FileSystem
 
         /// <summary>
         /// searchPattern is a comma-separated list, and each pattern is searched recursively. A
-        /// file matching two patterns is listed twice. Returns null for null input or a missing
+        /// file matching two patterns is listed once. Returns null for null input or a missing
         /// directory.
         /// </summary>
         public static string[] SelectFilesFromDirectory(string directory, string searchPattern)
@@ -49,9 +49,10 @@ namespace WorkLibrary.FileSystem
             }
             else
             {
-                // This is a prefix test on the full path, so any root entry whose name starts with
-                // tmp or log is also dropped.
-                files = searchPattern.Split(',').SelectMany(filter => Directory.GetFiles(directory, filter, SearchOption.AllDirectories).Where(d => !d.StartsWith(directory + "\\tmp")).Where(d => !d.StartsWith(directory + "\\log"))).ToArray();
+                // Only the files under the folders tmp and log of this directory are left out.
+                string tmp = Path.Combine(directory, "tmp") + Path.DirectorySeparatorChar;
+                string log = Path.Combine(directory, "log") + Path.DirectorySeparatorChar;
+                files = searchPattern.Split(',').SelectMany(filter => Directory.GetFiles(directory, filter, SearchOption.AllDirectories).Where(d => !d.StartsWith(tmp)).Where(d => !d.StartsWith(log))).Distinct().ToArray();
             }
 
             return files;
@@ -391,17 +392,17 @@ namespace WorkLibrary.FileSystem
 			try
 			{
 				// Folders are created before files so every copied file has its parent.
-				// DestinationPath itself is only made as a parent of a subfolder.
+				Directory.CreateDirectory(DestinationPath);
 				foreach (string dirPath in Directory.GetDirectories(SourcePath, "*", SearchOption.AllDirectories))
 				{
-					// Replace swaps every occurrence of SourcePath in the string. For example,
-					// C:\a\x\y.txt with C:\a to D:\b gives D:\b\x\y.txt.
-					Directory.CreateDirectory(dirPath.Replace(SourcePath, DestinationPath));
+					// Only the leading SourcePath is replaced. For example, C:\a\x\y.txt with
+					// C:\a to D:\b gives D:\b\x\y.txt.
+					Directory.CreateDirectory(DestinationPath + dirPath.Substring(SourcePath.Length));
 				}
 					
 				foreach (string newPath in Directory.GetFiles(SourcePath, "*.*", SearchOption.AllDirectories))
 				{
-					File.Copy(newPath, newPath.Replace(SourcePath, DestinationPath), true);
+					File.Copy(newPath, DestinationPath + newPath.Substring(SourcePath.Length), true);
 				}
 
                 result = true;

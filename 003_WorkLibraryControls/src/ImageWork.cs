@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.IO;
 
-namespace WebApp_x32
+namespace WorkLibrary.Images
 {
     public class ImageWork
     {
