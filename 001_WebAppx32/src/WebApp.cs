@@ -140,7 +140,7 @@ namespace WebApp_x32
                     return string.Empty;
                 }
                 // The first folder whose link.txt is a prefix of the url wins, so overlapping
-                // links depend on directory order.
+                // links depend on directory order. An empty link.txt is no prefix of any url.
                 for (int i = 0; i < directories.Length; i++)
                 {
                     string name = Path.GetFileName(directories[i]);
@@ -148,7 +148,7 @@ namespace WebApp_x32
                     if (File.Exists(filePath))
                     {
                         string link = File.ReadAllText(filePath);
-                        if (url.StartsWith(link))
+                        if (link != string.Empty && url.StartsWith(link))
                         {
                             return name;
                         }
