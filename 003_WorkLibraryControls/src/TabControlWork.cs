@@ -37,10 +37,13 @@ namespace WorkLibrary.Controls
         {
             int src_idx = tc.TabPages.IndexOf(src);
             int dst_idx = tc.TabPages.IndexOf(dst);
-            // Both indexes are read before either assignment, because placing src first changes
-            // what IndexOf would return.
-            tc.TabPages[dst_idx] = src;
-            tc.TabPages[src_idx] = dst;
+            // Both indexes are read before either move, because placing src first changes what
+            // IndexOf would return. Each page is removed and inserted, since setting a page by
+            // index while it is still in the collection drops another page under Mono.
+            tc.TabPages.Remove(src);
+            tc.TabPages.Insert(dst_idx, src);
+            tc.TabPages.Remove(dst);
+            tc.TabPages.Insert(src_idx, dst);
             tc.Refresh();
         }
         #endregion
