@@ -35,11 +35,17 @@ namespace Tests
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = Folder };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             start.EnvironmentVariables["XDG_DESKTOP_DIR"] = Path.Combine(Folder, "Desktop");
-            using (Process process = Process.Start(start))
+            var output = new StringBuilder();
+            using (Process process = new Process { StartInfo = start })
             {
-                string error = process.StandardError.ReadToEndAsync().Result + process.StandardOutput.ReadToEnd();
-                Assert.True(process.WaitForExit(120000), "timed out");
-                Assert.True(process.ExitCode == 0, error);
+                process.OutputDataReceived += (sender, e) => output.AppendLine(e.Data);
+                process.ErrorDataReceived += (sender, e) => output.AppendLine(e.Data);
+                process.Start();
+                process.BeginOutputReadLine();
+                process.BeginErrorReadLine();
+                if (!process.WaitForExit(60000)) process.Kill();
+                process.WaitForExit();
+                Assert.True(process.ExitCode == 0, output.ToString());
             }
             return false;
         }
