@@ -121,8 +121,11 @@ namespace Tests
         {
             var tree = new TreeView();
             TreeNode root = tree.Nodes.Add("Root", "Root");
-            root.Nodes.Add("A", "A").Nodes.Add("AB", "AB").Nodes.Add("C", "C");
+            TreeNode a = root.Nodes.Add("A", "A");
+            a.Nodes.Add("AB", "AB").Nodes.Add("C", "C");
             root.Nodes.Add("B", "B");
+            // Many later matches, so that an unordered search shows.
+            for (int i = 0; i < 100; i++) a.Nodes.Add("A" + i, "A" + i);
             return tree;
         }
 
@@ -137,7 +140,8 @@ namespace Tests
             TreeView restored = Tree();
             restored.RestoreTreeState(state);
             Assert.Equal(new[] { "Root", "A" }, restored.FlattenTree().Where(n => n.IsExpanded).Select(n => n.Name));
-            Assert.Equal(new[] { "Root", "A", "B", "AB", "C" }, restored.FlattenTree().Select(n => n.Name));
+            Assert.Equal(new[] { "Root", "A", "B", "AB", "A0" }, restored.FlattenTree().Take(5).Select(n => n.Name));
+            Assert.Equal(105, restored.FlattenTree().Count());
         }
 
         [Fact]

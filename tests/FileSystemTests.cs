@@ -87,12 +87,21 @@ namespace Tests
         [Fact]
         public void WholeFolderIsCopiedToANewDestinationReplacingOnlyItsLeadingPath()
         {
-            string source = Path.Combine(root, "a");
-            File.WriteAllText(Write(Path.Combine("a", "banana.txt"), "b"), "b");
-            Write(Path.Combine("a", "sub", "a.txt"), "in a");
-            Assert.True(FileSystem.CopyAllDirectory(source, Path.Combine(root, "b")));
+            Write(Path.Combine("a", "banana.txt"), "b");
+            string current = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(root);
+            try
+            {
+                Assert.True(FileSystem.CopyAllDirectory("a", "b"));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(current);
+            }
             Assert.Equal("b", File.ReadAllText(Path.Combine(root, "b", "banana.txt")));
-            Assert.Equal("in a", File.ReadAllText(Path.Combine(root, "b", "sub", "a.txt")));
+            Write(Path.Combine("a", "sub", "a.txt"), "in a");
+            Assert.True(FileSystem.CopyAllDirectory(Path.Combine(root, "a"), Path.Combine(root, "c")));
+            Assert.Equal("in a", File.ReadAllText(Path.Combine(root, "c", "sub", "a.txt")));
         }
 
         [Fact]
