@@ -69,54 +69,54 @@ namespace Gecko
 
     public class nsAStringBase
     {
-        internal string Value;
     }
 
     public class nsAString : nsAStringBase, IDisposable
     {
-        public nsAString(string value) { Value = value; }
+        public nsAString(string value)
+        {
+        }
 
         public void Dispose()
         {
         }
     }
 
+    /// <summary>The download's temporary file; this stand-in needs none.</summary>
     public class nsILocalFile : nsISupports
     {
-        internal string Path;
-
-        public void InitWithPath(nsAStringBase filePath) { Path = filePath.Value; }
+        public void InitWithPath(nsAStringBase filePath)
+        {
+        }
     }
 
-    /// <summary>Follows a download; this stand-in keeps what it was given.</summary>
+    /// <summary>Follows a download's progress; this stand-in reports none.</summary>
     public class nsITransfer : nsISupports
     {
-        internal nsIURI Source, Target;
-
         public void Init(nsIURI aSource, nsIURI aTarget, nsAStringBase aDisplayName, string aMIMEInfo, double startTime, nsILocalFile aTempFile, nsISupports aCancelable, bool aIsPrivate)
         {
-            Source = aSource;
-            Target = aTarget;
         }
     }
 
     public class nsIWebBrowserPersist : nsISupports
     {
-        internal uint PersistFlags;
-        internal nsITransfer ProgressListener;
+        /// <summary>The flags only tune the engine's save; SaveURI always fetches and writes the whole file.</summary>
+        public void SetPersistFlagsAttribute(uint aPersistFlags)
+        {
+        }
 
-        public void SetPersistFlagsAttribute(uint aPersistFlags) { PersistFlags = aPersistFlags; }
-
-        public void SetProgressListenerAttribute(nsITransfer aProgressListener) { ProgressListener = aProgressListener; }
+        public void SetProgressListenerAttribute(nsITransfer aProgressListener)
+        {
+        }
 
         /// <summary>
         /// Fetches the source and writes it to the target file. It completes asynchronously, as
         /// the engine's does, since the caller may still hold the target open when this returns.
         /// </summary>
-        public Task SaveURI(nsIURI aURI, nsISupports aCacheKey, nsIURI aReferrer, uint aReferrerPolicy, nsISupports aPostData, string aExtraHeaders, nsISupports aFile, nsISupports aPrivacyContext)
+        public void SaveURI(nsIURI aURI, nsISupports aCacheKey, nsIURI aReferrer, uint aReferrerPolicy, nsISupports aPostData, string aExtraHeaders, nsISupports aFile, nsISupports aPrivacyContext)
         {
             string target = ((nsIURI)aFile).Uri.LocalPath;
-            return Task.Run(() =>
+            Task.Run(() =>
             {
                 byte[] data;
                 using (WebClient client = new WebClient())
