@@ -162,6 +162,12 @@ namespace Tests
                 }
                 else if (Files.TryGetValue(path, out body))
                     context.Response.ContentType = "application/octet-stream";
+                else if (Pages.ContainsKey(path + "/"))
+                {
+                    // A folder's address without its slash redirects, as web servers do.
+                    context.Response.Redirect(new Uri(context.Request.Url, path + "/").AbsoluteUri);
+                    body = new byte[0];
+                }
                 else
                 {
                     context.Response.StatusCode = 404;

@@ -31,7 +31,7 @@ namespace Tests
             site.Pages["/elsewhere"] = "<html><body>Elsewhere page</body></html>";
             site.Files["/file.bin"] = Enumerable.Range(0, 3000).Select(i => (byte)(i * 7)).ToArray();
             if (Directory.Exists(apps)) Directory.Delete(apps, true);
-            SaveApp("Example", site.Address + "example/");
+            SaveApp("Example", site.Address + "example");
             SaveApp("Other", site.Address + "other/");
             SaveApp("Empty", "");
         }

@@ -20,7 +20,7 @@ namespace Gecko
         static readonly Regex Link = new Regex("<a\\s([^>]*)>(.*?)</a>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         static readonly Regex Href = new Regex("href\\s*=\\s*[\"']?([^\"'\\s>]*)", RegexOptions.IgnoreCase);
         static readonly Regex Blank = new Regex("target\\s*=\\s*[\"']?_blank", RegexOptions.IgnoreCase);
-        static readonly Regex Tag = new Regex("<script.*?</script>|<style.*?</style>|<[^>]*>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        static readonly Regex Markup = new Regex("<script.*?</script>|<style.*?</style>|<[^>]*>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
         readonly List<string> history = new List<string>();
         int current = -1;
@@ -70,11 +70,13 @@ namespace Gecko
         {
             string text;
             string mime = "text/html";
+            string source = url;
             try
             {
-                using (WebClient client = new WebClient())
+                using (Client client = new Client())
                 {
                     byte[] data = client.DownloadData(url);
+                    source = client.ResponseUri.AbsoluteUri;
                     string type = client.ResponseHeaders?[HttpResponseHeader.ContentType];
                     string disposition = client.ResponseHeaders?["Content-Disposition"] ?? string.Empty;
                     if (!string.IsNullOrEmpty(type)) mime = type.Split(';')[0].Trim().ToLowerInvariant();
@@ -93,11 +95,12 @@ namespace Gecko
                 text = ex.Message;
                 mime = "text/plain";
             }
-            Show(url, text, mime == "text/html");
+            Show(url, source, text, mime == "text/html");
             return true;
         }
 
-        void Show(string url, string text, bool html)
+        /// <summary>Shows the page; its links resolve against the address that it came from, after any redirect.</summary>
+        void Show(string url, string source, string text, bool html)
         {
             page.Controls.Clear();
             var body = new Label { AutoSize = true, Text = url + Environment.NewLine + Environment.NewLine };
@@ -107,18 +110,30 @@ namespace Gecko
                 body.Text += text;
                 return;
             }
-            body.Text += Regex.Replace(WebUtility.HtmlDecode(Tag.Replace(text, " ")), "\\s*\\n\\s*", Environment.NewLine).Trim();
+            body.Text += Regex.Replace(WebUtility.HtmlDecode(Markup.Replace(text, " ")), "\\s*\\n\\s*", Environment.NewLine).Trim();
             foreach (Match m in Link.Matches(text))
             {
                 Match href = Href.Match(m.Groups[1].Value);
                 if (!href.Success) continue;
-                string address = new Uri(new Uri(url), WebUtility.HtmlDecode(href.Groups[1].Value)).AbsoluteUri;
-                var link = new LinkLabel { AutoSize = true, Text = WebUtility.HtmlDecode(Tag.Replace(m.Groups[2].Value, string.Empty)).Trim() };
+                string address = new Uri(new Uri(source), WebUtility.HtmlDecode(href.Groups[1].Value)).AbsoluteUri;
+                var link = new LinkLabel { AutoSize = true, Text = WebUtility.HtmlDecode(Markup.Replace(m.Groups[2].Value, string.Empty)).Trim() };
                 if (link.Text.Length == 0) link.Text = address;
                 link.Links[0].LinkData = new[] { address, Blank.IsMatch(m.Groups[1].Value) ? "_blank" : null };
                 link.MouseEnter += (sender, e) => StatusText = address;
                 link.LinkClicked += Page_LinkClicked;
                 page.Controls.Add(link);
+            }
+        }
+
+        class Client : WebClient
+        {
+            public Uri ResponseUri { get; private set; }
+
+            protected override WebResponse GetWebResponse(WebRequest request)
+            {
+                WebResponse response = base.GetWebResponse(request);
+                ResponseUri = response.ResponseUri;
+                return response;
             }
         }
 
