@@ -102,18 +102,19 @@ namespace Tests
         {
             if (!InProgram.Run(this)) return;
             var form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) };
-            var tabs = new TabControl { Dock = DockStyle.Fill, AllowDrop = true };
-            foreach (string name in new[] { "One", "Two", "Three" }) tabs.TabPages.Add(name, name);
+            var tabs = new TabControl { Location = new Point(100, 50), Size = new Size(300, 200), AllowDrop = true };
+            foreach (string name in new[] { "One", "Two", "Three, the widest" }) tabs.TabPages.Add(name, name);
             form.Controls.Add(tabs);
             tabs.TabControlEnableReordering();
             form.Show();
             Application.DoEvents();
             Rectangle three = tabs.GetTabRect(2);
-            Cursor.Position = tabs.PointToScreen(new Point(three.X + three.Width / 2, three.Y + three.Height / 2));
+            // Past the target's right edge less the dragged tab's width, in a control away from its parent's origin.
+            Cursor.Position = tabs.PointToScreen(new Point(three.Right - 5, three.Y + three.Height / 2));
             Assert.True(Dialogs.Until(() => tabs.RectangleToScreen(three).Contains(Cursor.Position)));
             var drag = new DragEventArgs(new DataObject(tabs.TabPages[0]), 1, Cursor.Position.X, Cursor.Position.Y, DragDropEffects.All, DragDropEffects.None);
             typeof(Control).GetMethod("OnDragOver", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tabs, new object[] { drag });
-            Assert.Equal(new[] { "Three", "Two", "One" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+            Assert.Equal(new[] { "Three, the widest", "Two", "One" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
             Assert.Equal(2, tabs.SelectedIndex);
         }
 

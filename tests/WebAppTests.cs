@@ -143,6 +143,8 @@ namespace Tests
             menu.Items["Other"].PerformClick();
             Assert.True(Dialogs.Until(() => File.Exists(started)));
             Assert.Equal("Example", form.Text);
+            // A blank argument closes the choice at once, as a Cancel.
+            Assert.Equal(DialogResult.Cancel, new NewWindow("Other Web App", " ", "This window", "New window").ShowDialog());
         }
 
         [Fact]
@@ -155,6 +157,8 @@ namespace Tests
             Assert.Contains("Elsewhere page", Page(form));
             Assert.Equal("Example", form.Text);
             Press(form, "mb_home");
+            // The popup's own address counts, not the link that the mouse was on last.
+            typeof(Control).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Dialogs.All(Browser(form)).OfType<LinkLabel>().First(l => l.Text == "Elsewhere"), new object[] { EventArgs.Empty });
             Dialogs.Answer("This window");
             ClickLink(form, "Other app");
             Assert.Equal("Other", form.Text);

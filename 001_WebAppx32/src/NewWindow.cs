@@ -6,14 +6,14 @@ namespace WebApp_x32
     {
         /// <summary>
         /// Shown as a modal choice: the first button returns OK and the second Cancel, and the
-        /// caller branches on that result.
+        /// caller branches on that result. A blank argument closes it as soon as it loads, as a Cancel.
         /// </summary>
         public NewWindow(string name, string text, string var1, string var2)
         {
             if (string.IsNullOrWhiteSpace(name) || string.IsNullOrWhiteSpace(text) ||
                 string.IsNullOrWhiteSpace(var1) || string.IsNullOrWhiteSpace(var2))
             {
-                this.Close();
+                this.Load += (sender, e) => this.Close();
             }
             InitializeComponent();
 

@@ -241,12 +241,13 @@ namespace WebApp_x32
             Properties.Settings.Default.WindowLocation = this.Location;
             if (this.WindowState == FormWindowState.Normal)
             {
-                // When maximized or minimized, RestoreBounds keeps the normal size, so the next
-                // start does not open at maximized dimensions.
+                // When maximized or minimized, RestoreBounds keeps the normal place and size, so
+                // the next start does not open off screen or at maximized dimensions.
                 Properties.Settings.Default.WindowSize = this.Size;
             }
             else
             {
+                Properties.Settings.Default.WindowLocation = this.RestoreBounds.Location;
                 Properties.Settings.Default.WindowSize = this.RestoreBounds.Size;
             }
             Properties.Settings.Default.Save();
@@ -301,7 +302,8 @@ namespace WebApp_x32
                 if (string.IsNullOrEmpty(webAppLink))
                 {
                     // Returns before the browser is stored or shown, so the panel keeps its
-                    // previous content and a later call builds a new browser.
+                    // previous content and a later call builds a new browser; this one is disposed.
+                    browser.Dispose();
                     return;
                 }
                 browser.Navigate(webAppLink);
@@ -395,14 +397,14 @@ namespace WebApp_x32
                 GeckoWebBrowser browser = CheckIfBrowserContainPage(browsers, webAppName);
                 if (browser != null)
                 {
-                    // The status text is taken as the link the popup was opened from.
-                    string url = browser.StatusText;
+                    // The address that the popup asked for.
+                    string url = e.Uri;
 
                     // This local hides the field, so the current app's name is not changed here.
                     string webAppName = FindExistingWebApps(url);
                     if (string.IsNullOrWhiteSpace(webAppName))
                     {
-                        browser.Navigate(browser.StatusText);
+                        browser.Navigate(url);
                     }
                     else
                     {

@@ -66,8 +66,8 @@ namespace WebAppTray_x32
                 // icon is fetched from the site.
                 if (lb_apps.SelectedIndex == -1)
                 {
-                    WebClient client = new WebClient();
-                    client.DownloadFile(link + "/" + AppDirectories.iconName, AppDirectories.iconTemp);
+                    using (WebClient client = new WebClient())
+                        client.DownloadFile(link + "/" + AppDirectories.iconName, AppDirectories.iconTemp);
 
                     if (File.Exists(AppDirectories.iconTemp))
                     {
@@ -275,6 +275,7 @@ namespace WebAppTray_x32
                     WorkLibrary.Controls.PictureBoxWork.SetImage(pb_newWebAppLogo, AppDirectories.iconTemp);
                 }
             }
+            openFileDialog.Dispose();
         }
 
     }

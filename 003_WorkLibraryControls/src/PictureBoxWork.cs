@@ -21,9 +21,10 @@ namespace WorkLibrary.Controls
                     pb.BackgroundImageLayout = ImageLayout.Zoom;
                 else
                     pb.BackgroundImageLayout = ImageLayout.Center;
-                // The image is not disposed here; the earlier background image is replaced without
-                // being released.
+                // The earlier background image is released once it is replaced.
+                System.Drawing.Image old = pb.BackgroundImage;
                 pb.BackgroundImage = img;
+                old?.Dispose();
                 
             }
             else

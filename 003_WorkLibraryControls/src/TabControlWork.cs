@@ -73,7 +73,7 @@ namespace WorkLibrary.Controls
             // swap the cursor lies over the narrower tab.
             if (src_r.Width < dst_r.Width)
             {
-                Point tcLoc = tc.PointToScreen(tc.Location);
+                Point tcLoc = tc.PointToScreen(Point.Empty);
                 if (src_idx < dst_idx)
                 {
                     // Moving right, the cursor must pass the point where the target's right edge
@@ -105,6 +105,8 @@ namespace WorkLibrary.Controls
                 return;
             var tabpage = (TabPage)tc.Tag;
             tc.DoDragDrop(tabpage, DragDropEffects.All);
+            // The drag takes the mouse-up, so the page is cleared here.
+            tc.Tag = null;
         }
         /// <summary>Event - TabPage.</summary>
         internal static void TabControl_MouseUp(object sender, MouseEventArgs e) { ((TabControl)sender).Tag = null; }

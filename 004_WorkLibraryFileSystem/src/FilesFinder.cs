@@ -38,14 +38,15 @@ namespace WorkLibrary.FileSystem
             // "*.cs,*.txt".
             _listOfFiles = FileSystem.SelectFilesFromDirectory(_directory, _extensions.Replace(" ", string.Empty).Replace("\t", string.Empty));
 
-            if (FindingFinishedEvent != null)
+            EventHandler handler = FindingFinishedEvent;
+            if (handler != null)
             {
-                // The sender is the file array, or null. Handlers are cleared afterwards, so each
-                // subscription fires at most once.
-                FindingFinishedEvent(_listOfFiles, null);
+                // The sender is the file array, or null. The handlers called are removed afterwards,
+                // so each subscription fires at most once.
+                handler(_listOfFiles, null);
             }
 
-            FindingFinishedEvent = null;
+            FindingFinishedEvent -= handler;
         }
 
         #region : Events :

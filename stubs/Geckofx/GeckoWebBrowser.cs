@@ -12,6 +12,11 @@ namespace Gecko
 {
     public class GeckoCreateWindowEventArgs : EventArgs
     {
+        public GeckoCreateWindowEventArgs(string uri) { Uri = uri; }
+
+        /// <summary>The address that the new window would open.</summary>
+        public string Uri { get; }
+
         public bool Cancel { get; set; }
     }
 
@@ -31,7 +36,7 @@ namespace Gecko
             Controls.Add(page);
         }
 
-        /// <summary>The address of the link that the mouse is on, or that was clicked last.</summary>
+        /// <summary>The address of the link that the mouse is on.</summary>
         public string StatusText { get; private set; } = string.Empty;
 
         public event EventHandler<GeckoCreateWindowEventArgs> CreateWindow;
@@ -120,6 +125,7 @@ namespace Gecko
                 if (link.Text.Length == 0) link.Text = address;
                 link.Links[0].LinkData = new[] { address, Blank.IsMatch(m.Groups[1].Value) ? "_blank" : null };
                 link.MouseEnter += (sender, e) => StatusText = address;
+                link.MouseLeave += (sender, e) => StatusText = string.Empty;
                 link.LinkClicked += Page_LinkClicked;
                 page.Controls.Add(link);
             }
@@ -140,14 +146,13 @@ namespace Gecko
         void Page_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             string[] link = (string[])e.Link.LinkData;
-            StatusText = link[0];
             if (link[1] == null)
             {
                 Navigate(link[0]);
                 return;
             }
             // A link that would open a new window asks the host first, as the engine does.
-            var args = new GeckoCreateWindowEventArgs();
+            var args = new GeckoCreateWindowEventArgs(link[0]);
             CreateWindow?.Invoke(this, args);
             if (!args.Cancel) Navigate(link[0]);
         }
