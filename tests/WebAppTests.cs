@@ -57,9 +57,11 @@ namespace Tests
 
         static string Page(Form form) { return string.Join("\n", Dialogs.All(Browser(form)).Select(c => c.Text)); }
 
+        static LinkLabel Link(Form form, string text) { return Dialogs.All(Browser(form)).OfType<LinkLabel>().First(l => l.Text == text); }
+
         static void ClickLink(Form form, string text)
         {
-            LinkLabel link = Dialogs.All(Browser(form)).OfType<LinkLabel>().First(l => l.Text == text);
+            LinkLabel link = Link(form, text);
             typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
         }
 
@@ -158,7 +160,7 @@ namespace Tests
             Assert.Equal("Example", form.Text);
             Press(form, "mb_home");
             // The popup's own address counts, not the link that the mouse was on last.
-            typeof(Control).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Dialogs.All(Browser(form)).OfType<LinkLabel>().First(l => l.Text == "Elsewhere"), new object[] { EventArgs.Empty });
+            typeof(Control).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Link(form, "Elsewhere"), new object[] { EventArgs.Empty });
             Dialogs.Answer("This window");
             ClickLink(form, "Other app");
             Assert.Equal("Other", form.Text);
