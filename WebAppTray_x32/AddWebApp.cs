@@ -49,7 +49,7 @@ namespace WebAppTray_x32
 
         private void CreateDirectories()
         {
-            Directory.CreateDirectory(AppDirectories.desktopWebAppsShotrcutsFodler);
+            Directory.CreateDirectory(AppDirectories.desktopWebAppsShortcutsFolder);
             Directory.CreateDirectory(AppDirectories.apps);
             Directory.CreateDirectory(AppDirectories.temporary);
         }
@@ -175,7 +175,7 @@ namespace WebAppTray_x32
             // One shortcut goes in the app's own folder and one in the shared shortcuts folder.
             // Delete removes both, since the app folder is deleted with everything in it.
             CreateShortcut(tb_newWebAppName.Text, newIcon, newWebAppPath);
-            CreateShortcut(tb_newWebAppName.Text, newIcon, AppDirectories.desktopWebAppsShotrcutsFodler);
+            CreateShortcut(tb_newWebAppName.Text, newIcon, AppDirectories.desktopWebAppsShortcutsFolder);
 
             MetroMessageBox.Show(this, "Web App: " + tb_newWebAppName.Text + " is created", "Success",
                         MessageBoxButtons.OK, MessageBoxIcon.Information, 150);
@@ -239,7 +239,7 @@ namespace WebAppTray_x32
                 MessageBoxButtons.OKCancel, MessageBoxIcon.Question, 150) == DialogResult.OK)
             {
                 Directory.Delete(AppDirectories.apps_end + tb_newWebAppName.Text, true);
-                File.Delete(AppDirectories.desktopWebAppsShotrcutsFodler_end + tb_newWebAppName.Text + ".lnk");
+                File.Delete(AppDirectories.desktopWebAppsShortcutsFolder_end + tb_newWebAppName.Text + ".lnk");
 
                 MetroMessageBox.Show(this, "Web App: " + tb_newWebAppName.Text + " is deleted", 150);
                 // After removal, selecting index 0 refills the fields from the next app. With no

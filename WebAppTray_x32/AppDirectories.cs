@@ -14,8 +14,8 @@ namespace WebAppTray_x32
         public static readonly string apps_end = apps + "\\";
 
         /// <summary>The shortcuts on the user's desktop.</summary>
-        public static readonly string desktopWebAppsShotrcutsFodler = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\Web Apps";
-        public static readonly string desktopWebAppsShotrcutsFodler_end = desktopWebAppsShotrcutsFodler + "\\";
+        public static readonly string desktopWebAppsShortcutsFolder = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\Web Apps";
+        public static readonly string desktopWebAppsShortcutsFolder_end = desktopWebAppsShortcutsFolder + "\\";
 
         public static readonly string temporary = tray_end + "temp";
 
