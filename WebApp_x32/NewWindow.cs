@@ -8,10 +8,10 @@ namespace WebApp_x32
         /// Shown as a modal choice: the first button returns OK and the second Cancel, and the
         /// caller branches on that result. A blank argument closes it as soon as it loads, as a Cancel.
         /// </summary>
-        public NewWindow(string name, string text, string var1, string var2)
+        public NewWindow(string name, string text, string okText, string cancelText)
         {
             if (string.IsNullOrWhiteSpace(name) || string.IsNullOrWhiteSpace(text) ||
-                string.IsNullOrWhiteSpace(var1) || string.IsNullOrWhiteSpace(var2))
+                string.IsNullOrWhiteSpace(okText) || string.IsNullOrWhiteSpace(cancelText))
             {
                 this.Load += (sender, e) => this.Close();
             }
@@ -19,8 +19,8 @@ namespace WebApp_x32
 
             this.Text = name;
             ml_text.Text = text;
-            mb_ok.Text = var1;
-            mb_cancel.Text = var2;
+            mb_ok.Text = okText;
+            mb_cancel.Text = cancelText;
         }
     }
 }

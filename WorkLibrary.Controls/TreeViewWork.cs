@@ -54,10 +54,10 @@ namespace WorkLibrary.Controls
             if (nodes == null || nodes.Length == 0) return false;
             for(int i = 0;i < nodes.Length ; ++i)
             {
-                if(out_cycle(tv, nodes[i],expand,select)) break;
+                if(ActOnNode(tv, nodes[i],expand,select)) break;
             }
             // True means some node matched, even if none was expanded or selected.
-            return true;bool out_cycle(TreeView tv_, TreeNode node, bool expand_, bool select_)
+            return true;bool ActOnNode(TreeView tv_, TreeNode node, bool expand_, bool select_)
             {
                 // The node already selected is passed over; any other node is acted on.
                 if (tv_.SelectedNode != node)

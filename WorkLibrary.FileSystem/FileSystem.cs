@@ -205,8 +205,8 @@ namespace WorkLibrary.FileSystem
             {           
                 // newName is placed in the same folder. File.Move throws if that name is already
                 // taken.
-                string dir = Path.GetDirectoryName(filePath) + "\\" + newName;
-                File.Move(filePath, dir);
+                string newFilePath = Path.GetDirectoryName(filePath) + "\\" + newName;
+                File.Move(filePath, newFilePath);
             }
 			else
 			{
@@ -424,25 +424,25 @@ namespace WorkLibrary.FileSystem
 
             if (File.Exists(filePath))
             {
-                string dir = Path.GetDirectoryName(filePath) + "\\" + newName;
+                string newFilePath = Path.GetDirectoryName(filePath) + "\\" + newName;
 
                 bool copy = true;
 
-                if (File.Exists(dir))
+                if (File.Exists(newFilePath))
                 {
-                    string fileName = Path.GetFileName(dir);
+                    string fileName = Path.GetFileName(newFilePath);
                     if (MessageBox.Show("File " + fileName + " exist in selected directory. Do you want to overwrite it?", "File exist", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                     {
                         copy = false;
                     }
 					else
 					{
-						SetFileReadAccess(dir, false);
+						SetFileReadAccess(newFilePath, false);
 					}
                 }
                 if (copy)
                 {
-                    File.Copy(filePath, dir, true);
+                    File.Copy(filePath, newFilePath, true);
                 }
             }
             else
