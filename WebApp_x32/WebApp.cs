@@ -98,7 +98,7 @@ namespace WebApp_x32
         {
             try
             {
-                string directory = Path.GetDirectoryName(Application.ExecutablePath.ToString()) + "\\WebApps";
+                string directory = Path.GetDirectoryName(Application.ExecutablePath) + "\\WebApps";
                 string[] directories = Directory.GetDirectories(directory);
                 // Cleared before the empty check, so the menu becomes empty when no apps exist.
                 mcm_apps.Items.Clear();
@@ -133,7 +133,7 @@ namespace WebApp_x32
         {
             try
             {
-                string directory = Path.GetDirectoryName(Application.ExecutablePath.ToString()) + "\\WebApps";
+                string directory = Path.GetDirectoryName(Application.ExecutablePath) + "\\WebApps";
                 string[] directories = Directory.GetDirectories(directory);
                 if (directories == null || directories.Length == 0)
                 {
@@ -144,7 +144,7 @@ namespace WebApp_x32
                 for (int i = 0; i < directories.Length; i++)
                 {
                     string name = Path.GetFileName(directories[i]);
-                    string filePath = Path.GetDirectoryName(Application.ExecutablePath.ToString()) + "\\WebApps\\" + name + "\\link.txt";
+                    string filePath = Path.GetDirectoryName(Application.ExecutablePath) + "\\WebApps\\" + name + "\\link.txt";
                     if (File.Exists(filePath))
                     {
                         string link = File.ReadAllText(filePath);
@@ -198,7 +198,7 @@ namespace WebApp_x32
                 {
                     // The shortcut lives in the app folder and has the folder's name; without it
                     // nothing opens.
-                    string linkPath = Path.GetDirectoryName(Application.ExecutablePath.ToString()) + "\\WebApps\\" + name + "\\" + name + ".lnk";
+                    string linkPath = Path.GetDirectoryName(Application.ExecutablePath) + "\\WebApps\\" + name + "\\" + name + ".lnk";
                     if (File.Exists(linkPath))
                     {
                         System.Diagnostics.Process.Start(linkPath);
@@ -400,15 +400,14 @@ namespace WebApp_x32
                     // The address that the popup asked for.
                     string url = e.Uri;
 
-                    // This local hides the field, so the current app's name is not changed here.
-                    string webAppName = FindExistingWebApps(url);
-                    if (string.IsNullOrWhiteSpace(webAppName))
+                    string existingWebAppName = FindExistingWebApps(url);
+                    if (string.IsNullOrWhiteSpace(existingWebAppName))
                     {
                         browser.Navigate(url);
                     }
                     else
                     {
-                        OpenNewWebAppWindow(webAppName);
+                        OpenNewWebAppWindow(existingWebAppName);
                     }
                 }
             }
