@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>WebApp.exe's jobs, with saved apps in its folder and their pages on 127.0.0.1.</summary>
+    /// <summary>WebApp.exe at work, with saved apps in its folder and their pages on 127.0.0.1.</summary>
     public sealed class WebAppTests : IDisposable
     {
         readonly string apps = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebApps");

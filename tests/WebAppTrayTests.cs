@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>WebAppTray.exe's jobs, with a site and its favicon.ico on 127.0.0.1.</summary>
+    /// <summary>WebAppTray.exe at work, with a site and its favicon.ico on 127.0.0.1.</summary>
     public sealed class WebAppTrayTests : IDisposable
     {
         static readonly string Folder = AppDomain.CurrentDomain.BaseDirectory;
